@@ -68,8 +68,8 @@ namespace Torrimex.Navsuite.SharedUI
 
             _PenSet = new PenSet(resourceID);
             _PenSet.CreatePens();
-            // These widths are set only here, so SetPalette, which recreates the pens, may drop
-            // them.
+            // These widths are set only here; CreatePens keeps them when SetPalette recreates
+            // the pens.
             _PenSet[(int)UOColorEnum.GeometryLines].Width = 2.0F;
             _PenSet[(int)UOColorEnum.Selected].Width = 2.0F;
             _PenSet[(int)UOColorEnum.Edited].Width = 2.0F;

@@ -1,0 +1,10 @@
+namespace Torrimex.Navsuite.UICanvas.InteractionHandlers
+{
+	/// <summary>
+	/// How a shape is highlighted.
+	/// </summary>
+	public enum HighlightMode
+	{
+		None
+	}
+}

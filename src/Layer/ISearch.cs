@@ -1,0 +1,10 @@
+namespace Torrimex.Navsuite.UICanvas.Layer
+{
+	/// <summary>
+	/// Selects shapes of a layer.
+	/// </summary>
+	public interface ISearch
+	{
+		bool Match(IShape shape);
+	}
+}

@@ -1,0 +1,10 @@
+namespace Torrimex.Navsuite.Common.UnitConversion
+{
+	/// <summary>
+	/// A water depth.
+	/// </summary>
+	public struct Depth
+	{
+		public double InMeters { get; set; }
+	}
+}
