@@ -23,6 +23,7 @@ namespace Torrimex.Navsuite.UICanvas
 
 		public IGraphicsSettings Save()
 		{
+			// a copy of this context keeps the current pen and brush
 			return (IGraphicsSettings)MemberwiseClone();
 		}
 
