@@ -124,6 +124,8 @@ namespace Torrimex.Navsuite.SharedUI
             // pixels into the requested colour.
             g.DrawImage(bitmap, new Rectangle(0, 0, bitmap.Width, bitmap.Height), 
                             0, 0, bitmap.Width, bitmap.Height, GraphicsUnit.Pixel, attr);
+            g.Dispose();
+            attr.Dispose();
             _Cache[cacheKey] = bitmap;
             return bitmap;
         }
