@@ -21,7 +21,7 @@ namespace Torrimex.Navsuite.SharedUI
 		/// </summary>
 		static public readonly Size DiamondSize = new Size(24, 24);
 		public const int Radius = 12;
-		public const int SelectionRadius = 12 * 2;
+		public const int SelectionRadius = Radius * 2;
 		public const float TriangleSize = 24;
 
 		public UserObjectShape(Canvas canvas, Guid id)
