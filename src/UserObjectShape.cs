@@ -229,8 +229,7 @@ namespace Torrimex.Navsuite.SharedUI
 				{
                     // ColorID 1 maps to IconBlue, 2 to IconGreen and so on; 0 means the default
                     // geometry area brush.
-                    var ci = (int)(UOColorEnum.IconBlue + uo.ColorID - 1);
-				    g.Brush = r.GetSharedBrush((UOColorEnum) ci);
+				    g.Brush = r.GetSharedBrush(UOColorEnum.IconBlue + uo.ColorID - 1);
 				}
 							
 				if (uo.Geometry != null)
